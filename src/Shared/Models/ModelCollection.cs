@@ -84,6 +84,7 @@ namespace Talletro.Shared.Models
                 (item as IModelBase)?.AcceptChanges();
             }
             _DeletedItems.Clear();
+            _ModelState = ModelState.Unchanged;
             _IsAcceptChangesRunning = false;
         }
         #endregion
