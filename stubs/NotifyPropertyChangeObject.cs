@@ -31,17 +31,16 @@ namespace System
             return (T)value;
         }
 
-        protected bool Set<T>(T value, [CallerMemberName] string propertyName = null)
+        protected void Set<T>(T value, [CallerMemberName] string propertyName = null)
         {
             if (_Values.TryGetValue(propertyName, out var oldValue) && EqualityComparer<T>.Default.Equals((T)oldValue, value))
-                return false;
+                return;
 
             if (!OnPropertyChanging(new QueryPropertyChangingEventArgs(propertyName, value)))
-                return false;
+                return;
 
             _Values[propertyName] = value;
             OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
-            return true;
         }
 
         protected virtual bool OnPropertyChanging(QueryPropertyChangingEventArgs e)
