@@ -13,11 +13,11 @@ namespace Talletro.Shared.Graphql
         {
             Type = typeof(TModel);
         }
-        public PaginationModelCollection(IEnumerable<TModel> items) : base(items.Cast<TModel>())
+        public PaginationModelCollection(IEnumerable<TModel> items) : base(items)
         {
             Type = typeof(TModel);
         }
-        public PaginationModelCollection(ModelCollection<TModel> items, IEnumerable<PaginationEdge<TModel>> edges, PageInfo pageInfo, int totalCount) : base(items.Cast<TModel>())
+        public PaginationModelCollection(ModelCollection<TModel> items, IEnumerable<PaginationEdge<TModel>> edges, PageInfo pageInfo, int totalCount) : base(items)
         {
             Type = typeof(TModel);
             Nodes = items;

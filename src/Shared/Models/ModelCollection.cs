@@ -36,7 +36,7 @@ namespace Talletro.Shared.Models
         /// <summary>
         /// 생성자.
         /// </summary>
-        public ModelCollection(IEnumerable<TModel> items) : base(items.Cast<TModel>())
+        public ModelCollection(IEnumerable<TModel> items) : base(items)
         {
 
         }
@@ -65,7 +65,7 @@ namespace Talletro.Shared.Models
             _IsSetUseTraceDataChangesRunning = true;
             foreach (var item in this)
             {
-                (item as IModelBase)?.UseTraceDataChanges(use);
+                item?.UseTraceDataChanges(use);
                 //순환참조 방지
                 (item as IModelInternal)?.SetOwner(this);
             }
@@ -81,7 +81,7 @@ namespace Talletro.Shared.Models
             _IsAcceptChangesRunning = true;
             foreach (var item in this)
             {
-                (item as IModelBase)?.AcceptChanges();
+                item?.AcceptChanges();
             }
             _DeletedItems.Clear();
             _ModelState = ModelState.Unchanged;
@@ -179,7 +179,7 @@ namespace Talletro.Shared.Models
                     {
                         foreach (TModel item in e.NewItems)
                         {
-                            (item as IModelBase)?.UseTraceDataChanges(_UseTraceDataChanges);
+                            item?.UseTraceDataChanges(_UseTraceDataChanges);
                             if (_UseTraceDataChanges)
                             {
                                 if (_DeletedItems.Contains(item))
@@ -216,8 +216,7 @@ namespace Talletro.Shared.Models
         public IEnumerable<TModel> GetChanges(ModelState state = ModelState.Changed)
         {
             return _DeletedItems.Union(this)
-                                .Where(item => item != null && state.HasFlag(item.ModelState))
-                                .Cast<TModel>();
+                                .Where(item => item != null && state.HasFlag(item.ModelState));
         }
         #endregion
 
