@@ -75,10 +75,10 @@ namespace Talletro.Shared
             var builder = new StringBuilder();
             category = MessageCategory.None;
             var totalIndex = 0;
-            var isFirst = false;
+            var hasPrevious = false;
             foreach (var messageInfo in GetMessages(keys))
             {
-                if (!isFirst)
+                if (!hasPrevious)
                 {
                     category = messageInfo.Category;
                 }
@@ -98,7 +98,7 @@ namespace Talletro.Shared
                 });
                 totalIndex += (maxIndex + 1);
                 builder.Append(text);
-                isFirst = true;
+                hasPrevious = true;
             }
             var result = builder.ToString();
             return string.IsNullOrEmpty(result) ? null : result;
