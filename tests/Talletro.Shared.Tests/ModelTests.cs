@@ -133,11 +133,11 @@ namespace Talletro.Shared.Tests
         [Fact]
         public void KeyCompareExpression_MatchesOnlyModelsEqualOnAllKeys()
         {
-            var target = new Page { AppId = "Default", PageId = "P1", PageName = "Home" };
+            var target = new Page { AppId = AppConstants.DefaultAppId, PageId = "P1", PageName = "Home" };
             var pages = new[]
             {
-                new Page { AppId = "Default", PageId = "P1", PageName = "Other" },
-                new Page { AppId = "Default", PageId = "P2" },
+                new Page { AppId = AppConstants.DefaultAppId, PageId = "P1", PageName = "Other" },
+                new Page { AppId = AppConstants.DefaultAppId, PageId = "P2" },
                 new Page { AppId = "Other", PageId = "P1" },
             };
 
@@ -164,9 +164,9 @@ namespace Talletro.Shared.Tests
         [Fact]
         public void DataModelsRoundTripThroughJson_NestedPagesIncluded()
         {
-            var root = new Page { AppId = "Default", PageId = PageConstants.RootPageId, IsFolder = true };
-            var app = new AppDefinition { AppId = "Default", Name = "App", IsVisible = false };
-            app.Pages = new ModelCollection<Page> { new Page { AppId = "Default", PageId = "P1", PageType = PageType.Separator, ParentPage = root } };
+            var root = new Page { AppId = AppConstants.DefaultAppId, PageId = PageConstants.RootPageId, IsFolder = true };
+            var app = new AppDefinition { AppId = AppConstants.DefaultAppId, Name = "App", IsVisible = false };
+            app.Pages = new ModelCollection<Page> { new Page { AppId = AppConstants.DefaultAppId, PageId = "P1", PageType = PageType.Separator, ParentPage = root } };
             var favorite = new UserFavorite { UserId = "user", Page = app.Pages[0] };
 
             var appCopy = JsonConvert.DeserializeObject<AppDefinition>(JsonConvert.SerializeObject(app));
